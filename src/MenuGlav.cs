@@ -75,6 +75,8 @@ public class MenuGlav : MonoBehaviour
         _saveLo = GameObject.Find("INVENTAR").GetComponent<SaveLoad>();
         _faiding = GameObject.Find("FadeImag").GetComponent<Fading>();
         _startMenuConvas = GameObject.Find("All MENU/START_MENU").GetComponent<Canvas>();
+        _mouseinvertToggle = GameObject.Find("ToggleMouseInvert").GetComponent<Toggle>();
+        _croC = GameObject.Find("ToggleCrouch").GetComponent<Toggle>();
 
         // With _androiOff set, the mouse slider runs from 0 to 4 and starts at 4; otherwise it
         // runs from 0 to 1 and starts at 0.5.

@@ -16,13 +16,13 @@ public class PredmetInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Text always comes from the Russian table; gr must be in 0..39.
+    /// Text comes from the chosen language table; gr must be in 0..39.
     /// </summary>
     public void looktext(int gr)
     {
         if (text != null)
         {
-            text.text = string.Empty + TextRU.RemText[gr];
+            text.text = string.Empty + Leng_select._langQestTextInfo[gr];
         }
 
     }

@@ -114,6 +114,7 @@ public class SaveLoad : MonoBehaviour
 
             AllScore._moseSpeed = _Pldata.s_mouseSpeed;
             AllScore._moseInvers = _Pldata.s_mouseinvert;
+            CameraFPS._invetmouse = AllScore._moseInvers;
 
             AllScore.CurentPlayerHelth = _Pldata._curPlayer_hells;
         }

@@ -88,6 +88,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         _scene = SceneManager.GetActiveScene();
         // The saved hour is set to the scene build index and written to the file at once.
         AllScore._hourLevel = _scene.buildIndex;//записть индекс уровня
+        _alltimeGame = SceneManager.sceneCountInBuildSettings - 1;//уровни без сцены меню
         _saveLoad.SaveParametr();
         _startTime = 0;
 
