@@ -178,6 +178,7 @@ public class Commands
         switch (c)
         {
             case Text t: return $" \"{t.text}\"";
+            case Image i: return " " + i.color;
             case TextMesh t: return $" \"{t.text}\"";
             case Animator a: return " " + string.Join(", ", a.parameters.Select(p => $"{p.Key}={p.Value}"));
             case AudioSource a: return " " + string.Join(", ", a.Playing.Select(p => p.name));

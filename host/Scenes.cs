@@ -271,7 +271,7 @@ public static class Scenes
         Go("EnemyPoint", spawner.transform, new Vector3(10, 0, 0));
         spawner.GetComponent<EnemySpoun>()._enemyPref = enemy;
 
-        Solid("LowCeiling", new Vector3(5, 1.25f, -5), new Vector3(3, 0.5f, 3));
+        Solid("LowCeiling", new Vector3(6, 1.25f, -6), new Vector3(6, 0.5f, 6));
         Script<DamagOnTrig>("Spikes", new Vector3(0, 0, -6), new Vector3(4, 1, 2), typeof(AudioSource))._clipA = Clip("spikes_hit", 0.5f);
 
         var laser = Go("Laser", null, new Vector3(-8, 1, -2));
@@ -291,7 +291,6 @@ public static class Scenes
 
         var bullet = Prefab("Bullet", "Untagged", Vector3.one * 0.5f, IgnoreRaycast, typeof(BooletTransForv), typeof(DamagOnTrig));
         bullet.GetComponent<BooletTransForv>()._speed = 20;
-        bullet.GetComponent<DamagOnTrig>()._Destroycoll = true;
         var cannon = Go("Puska", null, new Vector3(-6, 0.5f, 4), typeof(BoxCollider), typeof(Rigidbody), typeof(Puska_Krlugl_MOVE), typeof(PuskaShootForvard));
         cannon.GetComponent<Puska_Krlugl_MOVE>().speedwark = 1;
         var gun = cannon.GetComponent<PuskaShootForvard>();
@@ -381,6 +380,7 @@ public static class Scenes
         Label("EndMenuButton", endMenu.transform, 8);
         endMenu.SetActive(false);
         var end = Go("END", null, new Vector3(-4, 0, 4), typeof(StatFinMenu), typeof(FinelMenu), typeof(FinalTimeLine), typeof(PlayableDirector));
+        end.SetActive(false);
         end.GetComponent<StatFinMenu>()._endMenu = endMenu;
         var finale = end.GetComponent<PlayableDirector>();
         finale.duration = 5;

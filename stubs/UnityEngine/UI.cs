@@ -18,9 +18,13 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
+        /// <summary>A listener's exception is logged and the others still run.</summary>
         public void Invoke()
         {
-            foreach (var l in listeners.ToArray()) l();
+            foreach (var l in listeners.ToArray())
+            {
+                try { l(); } catch (Exception e) { Engine.Log(e); }
+            }
         }
     }
 }
