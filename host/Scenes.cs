@@ -262,6 +262,9 @@ public static class Scenes
         Scatter<DetalSpoun>("Detal", "Detal_Point", Detal(), 2, new Vector3(0, 1.2f, 5), new Vector3(0, 1.2f, 20));
         Scatter<LocalSpaunKeySerch>("Key", "Key_Point", Key(1), 1, new Vector3(0, 1.2f, 9));
         Door("Door", new Vector3(0, 0, 14), 1, 1, null);
+        var sign = Go("DoorSign", null, new Vector3(1.5f, 2, 13), typeof(TextMeshId));
+        sign.GetComponent<TextMeshId>().texNomber = 18;
+        Go("SignText", sign.transform, new Vector3(1.5f, 2, 13), typeof(TextMesh));
 
         Solid("Table", new Vector3(2.1f, 0.5f, 2.1f), Vector3.one);
         Solid("Crate", new Vector3(2.1f, 1.4f, 2.1f), Vector3.one * 0.8f).AddComponent<Rigidbody>();
@@ -305,8 +308,8 @@ public static class Scenes
 
     /// <summary>
     /// N: the level's one detail. NE: the cutscene. E: trigger zones, a wall to pass and a hole.
-    /// SE: small parts. S: scares. SW: spread scares. W: a portal, then a key and a teleporting
-    /// door. NW: the end zone.
+    /// SE: small parts. S: scares. SW: spread scares. W: a portal, then a key and a door that
+    /// teleports onto a tower. NW: the end zone.
     /// </summary>
     static void Level2()
     {
@@ -373,7 +376,8 @@ public static class Scenes
         portal._locationPoint = Go("PortalExit", null, new Vector3(-20, 0, 0)).transform;
         portal._pClip = Clip("portal", 1);
         Scatter<LocalSpaunKeySerch>("Key", "Key_Point", Key(2), 1, new Vector3(-20, 1.2f, 4));
-        Door("DoorTeleport", new Vector3(-20, 0, 8), 2, 0, Go("DoorExit", null, new Vector3(-20, 0, 20)).transform);
+        Door("DoorTeleport", new Vector3(-20, 0, 8), 2, 0, Go("DoorExit", null, new Vector3(-20, 6, 20)).transform);
+        Solid("Tower", new Vector3(-20, 3, 21), new Vector3(4, 6, 4));
 
         var endMenu = Ui("END_MENU", null, typeof(Canvas));
         Label("EndText", endMenu.transform, 25);
