@@ -44,6 +44,10 @@ public static class Scenes
         if (textId >= 0) g.AddComponent<TextId>().texNomber = textId;
         return g.GetComponent<Text>();
     }
+    static void Labels(Transform parent, params (string name, int textId)[] labels)
+    {
+        foreach (var (name, textId) in labels) Label(name, parent, textId);
+    }
     static Image Picture(string name, Transform parent) => Ui(name, parent, typeof(Image)).GetComponent<Image>();
     static Transform Canvas(string name, Transform menu) => Ui(name, menu, typeof(Canvas)).transform;
     static AudioClip Clip(string name, float seconds) => AudioClip.Create(name, (int)(seconds * 1000), 1, 1000, false);
@@ -124,23 +128,12 @@ public static class Scenes
         hand._FKey = Picture("F_Key", qest).gameObject;
         hand._zamokEL = Picture("ZamokEL", qest).gameObject;
 
-        var over = Canvas("GAME_OVER", menu);
-        Label("GameOverText", over, 26);
-        Label("RestartButton", over, 28);
-        Label("MenuButton", over, 8);
-        var end = Canvas("GAME_END", menu);
-        Label("GameEndText", end, 27);
-        Label("MenuButton", end, 8);
-        var pause = Canvas("PAUSE_Convas", menu);
-        Label("BackButton", pause, 6);
-        Label("HelpButton", pause, 5);
-        Label("MenuButton", pause, 8);
-        Label("QuitButton", pause, 7);
+        Labels(Canvas("GAME_OVER", menu), ("GameOverText", 26), ("RestartButton", 28), ("MenuButton", 8));
+        Labels(Canvas("GAME_END", menu), ("GameEndText", 27), ("MenuButton", 8));
+        Labels(Canvas("PAUSE_Convas", menu), ("BackButton", 6), ("HelpButton", 5), ("MenuButton", 8), ("QuitButton", 7));
 
         var help = Canvas("HELPconvas", menu);
-        Label("HelpTitle", help, 12);
-        Label("HelpKeys", help, 10);
-        Label("MouseLabel", help, 9);
+        Labels(help, ("HelpTitle", 12), ("HelpKeys", 10), ("MouseLabel", 9));
         Ui("SliderMouse", help, typeof(Slider), typeof(SlidMouse));
         Label("MouseSpeedText", help).gameObject.AddComponent<MoseSpeedText>();
         Switch("ToggleMouseInvert", help, 13, () => glav.MouseInvert());
@@ -148,14 +141,10 @@ public static class Scenes
         var lang = Ui("LangDropdown", help, typeof(Dropdown), typeof(DropDaunLengSell)).GetComponent<DropDaunLengSell>();
         lang._dropd = lang.GetComponent<Dropdown>();
         lang._dropd.onValueChanged.AddListener(lang.DRmenuSell);
-        Label("LangLabel", help, 20);
-        Label("CloseButton", help, 11);
+        Labels(help, ("LangLabel", 20), ("CloseButton", 11));
 
         Ui("FadeImag", Canvas("FADE_CONVAS", menu), typeof(RawImage), typeof(Animator), typeof(Fading));
-        var story = Canvas("ZADANIE_Canvas", menu);
-        Label("StoryTitle", story, 14);
-        Label("StoryText", story, 15);
-        Label("ContinueButton", story, 16);
+        Labels(Canvas("ZADANIE_Canvas", menu), ("StoryTitle", 14), ("StoryText", 15), ("ContinueButton", 16));
         var helth = Canvas("Helth", menu);
         Label("HelthText", helth).gameObject.AddComponent<HelthText>();
         var lives = helth.gameObject.AddComponent<PlayerHealthImage>();
@@ -176,16 +165,10 @@ public static class Scenes
         Ui("Fixed Joystick", joy, typeof(Image), typeof(FixedJoystick)).transform.position = new Vector3(150, 150, 0);
         Ui("TochFild", joy, typeof(Image), typeof(FixedTouchField)).transform.position = new Vector3(900, 300, 0);
         Ui("ActionButton", joy, typeof(Image), typeof(FixedButton));
-        Label("JumpLabel", joy, 30);
-        Label("RunLabel", joy, 31);
-        Label("CrouchLabel", joy, 17);
+        Labels(joy, ("JumpLabel", 30), ("RunLabel", 31), ("CrouchLabel", 17));
         var start = Canvas("START_MENU", menu);
         start.gameObject.AddComponent<Start_Menu>();
-        Label("Title", start, 14);
-        Label("NewGameButton", start, 3);
-        Label("LoadGameButton", start, 4);
-        Label("HelpButton", start, 5);
-        Label("QuitButton", start, 7);
+        Labels(start, ("Title", 14), ("NewGameButton", 3), ("LoadGameButton", 4), ("HelpButton", 5), ("QuitButton", 7));
 
         var music = Go("Music", Go("MUSIK_LEVEL", null, Vector3.zero).transform, Vector3.zero, typeof(AudioSource), typeof(ALLAudio));
         var audio = music.GetComponent<ALLAudio>();
@@ -380,8 +363,7 @@ public static class Scenes
         Solid("Tower", new Vector3(-20, 3, 21), new Vector3(4, 6, 4));
 
         var endMenu = Ui("END_MENU", null, typeof(Canvas));
-        Label("EndText", endMenu.transform, 25);
-        Label("EndMenuButton", endMenu.transform, 8);
+        Labels(endMenu.transform, ("EndText", 25), ("EndMenuButton", 8));
         endMenu.SetActive(false);
         var end = Go("END", null, new Vector3(-4, 0, 4), typeof(StatFinMenu), typeof(FinelMenu), typeof(FinalTimeLine), typeof(PlayableDirector));
         end.SetActive(false);

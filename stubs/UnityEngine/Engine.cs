@@ -38,9 +38,8 @@ namespace UnityEngine
         /// <summary>Forgets every scene, object, timer and input, for a fresh start.</summary>
         public static void Reset()
         {
-            foreach (var g in objects) g.destroyed = true;
-            objects.Clear(); components.Clear(); routines.Clear(); timers.Clear(); doomed.Clear(); scenes.Clear();
-            Physics.Clear();
+            Unload();
+            scenes.Clear();
             Input.Clear();
             pendingScene = -1; frame = 0; errors = 0;
             Time.timeScale = 1; Time.time = 0; Time.unscaledTime = 0;
@@ -50,13 +49,18 @@ namespace UnityEngine
         /// <summary>Destroys the current scene's objects, builds scene index and wakes its objects.</summary>
         public static void LoadScene(int index)
         {
-            foreach (var g in objects.ToArray()) Kill(g);
-            objects.Clear(); components.Clear(); routines.Clear(); timers.Clear(); doomed.Clear();
-            Physics.Clear();
+            Unload();
             active = new Scene { name = scenes[index].name, buildIndex = index };
             loading = true;
             try { scenes[index].build(); } finally { loading = false; }
             foreach (var g in objects.ToArray()) if (g.transform.parent == null) Awaken(g);
+        }
+
+        static void Unload()
+        {
+            foreach (var g in objects.ToArray()) Kill(g);
+            objects.Clear(); components.Clear(); routines.Clear(); timers.Clear(); doomed.Clear();
+            Physics.Clear();
         }
 
         /// <summary>Keeps an object out of the scene, as a prefab that Instantiate copies.</summary>
@@ -73,7 +77,6 @@ namespace UnityEngine
         public static void Tick(float seconds)
         {
             frame++;
-            Time.unscaledDeltaTime = seconds;
             Time.unscaledTime += seconds;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -137,11 +140,7 @@ namespace UnityEngine
                 methods[key] = m;
             }
             if (m == null || b.destroyed) return;
-            try
-            {
-                var r = m.Invoke(b, args);
-                if (r is IEnumerator it) StartCoroutine(b, it);
-            }
+            try { m.Invoke(b, args); }
             catch (TargetInvocationException e) { Log(e.InnerException); }
         }
         internal static void Log(Exception e)
@@ -268,7 +267,6 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
     }
@@ -305,7 +303,7 @@ namespace UnityEngine
         internal static void Clear() { held.Clear(); EndFrame(); }
     }
 
-    public enum SystemLanguage { English, Russian, Unknown }
+    public enum SystemLanguage { English, Russian }
 
     public static class Application
     {
@@ -319,7 +317,7 @@ namespace UnityEngine
         public static void Quit() => quitting?.Invoke();
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
     public static class Cursor
     {
         public static bool visible { get; set; } = true;

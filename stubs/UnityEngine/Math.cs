@@ -158,6 +158,5 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform => collider?.transform;
     }
 }

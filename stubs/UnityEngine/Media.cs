@@ -20,7 +20,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0;
         internal override void OnCloned() => parameters = new Dictionary<string, object>(parameters);
     }
 
@@ -63,7 +62,6 @@ namespace UnityEngine.Audio
     {
         internal readonly Dictionary<string, float> values = new Dictionary<string, float>();
         public bool SetFloat(string name, float value) { values[name] = value; return true; }
-        public bool GetFloat(string name, out float value) => values.TryGetValue(name, out value);
     }
 }
 

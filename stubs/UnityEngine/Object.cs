@@ -31,7 +31,6 @@ namespace UnityEngine
 
         /// <summary>Takes effect at the end of the frame, or t seconds of game time later.</summary>
         public static void Destroy(Object obj, float t = 0) => Engine.Destroy(obj, t);
-        public static GameObject Instantiate(GameObject original) => Engine.Clone(original, original.transform.position, original.transform.rotation);
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
@@ -67,7 +66,6 @@ namespace UnityEngine
         }
         internal GameObject() { }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value)
@@ -149,7 +147,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => Engine.After(this, time, () => Engine.Send(this, methodName));
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopCoroutine(IEnumerator routine) => Engine.routines.RemoveAll(r => r.it == routine);
-        public void StopCoroutine(Coroutine routine) => Engine.routines.Remove(routine);
         public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
     }
 
@@ -160,8 +157,7 @@ namespace UnityEngine
         internal float until;
         internal int frame;
     }
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -177,7 +173,6 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }
-        public Quaternion localRotation { get => _localRotation; set => _localRotation = value; }
         public Vector3 localEulerAngles { get => _localRotation.eulerAngles; set => _localRotation = Quaternion.Euler(value); }
         public Vector3 position
         {
@@ -189,7 +184,7 @@ namespace UnityEngine
             get => _parent == null ? _localRotation : _parent.rotation * _localRotation;
             set => _localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
         /// <summary>Setting it keeps the world pose, as the engine does.</summary>
         public Transform parent
         {
