@@ -82,11 +82,11 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             var list = components.OfType<MonoBehaviour>().ToArray();
             foreach (var b in list)
-                if (Live(b) && !b.started) { b.started = true; Send(b, "Start"); }
-            foreach (var b in list) if (Live(b) && b.started) Send(b, "Update");
+                if (b.Live && !b.started) { b.started = true; Send(b, "Start"); }
+            foreach (var b in list) if (b.Live && b.started) Send(b, "Update");
             RunTimers();
             RunRoutines();
-            foreach (var b in list) if (Live(b) && b.started) Send(b, "LateUpdate");
+            foreach (var b in list) if (b.Live && b.started) Send(b, "LateUpdate");
             Physics.Triggers();
             foreach (var o in doomed.Where(d => d.Value <= Time.time).Select(d => d.Key).ToArray())
             {
@@ -101,8 +101,6 @@ namespace UnityEngine
                 LoadScene(i);
             }
         }
-
-        static bool Live(Behaviour b) => !b.destroyed && b.enabled && b.gameObject.inScene && b.gameObject.activeInHierarchy;
 
         internal static void Register(GameObject g)
         {

@@ -140,6 +140,8 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled = true;
+        /// <summary>Enabled, not destroyed, and on an active object of the scene.</summary>
+        internal bool Live => enabled && !destroyed && gameObject.inScene && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour

@@ -34,7 +34,6 @@ namespace UnityEngine
     public class Collider : Behaviour
     {
         public bool isTrigger;
-        internal bool Usable => enabled && !destroyed && gameObject.inScene && gameObject.activeInHierarchy;
         internal virtual Box Bounds(Vector3 position) => new Box(position, Vector3.zero);
         internal Box Bounds() => Bounds(transform.position);
         /// <summary>Distance along the ray to this collider grown by radius; -1 when missed or when it holds the start.</summary>
@@ -120,7 +119,7 @@ namespace UnityEngine
         static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        internal static IEnumerable<Collider> All => Engine.components.OfType<Collider>().Where(c => c.Usable);
+        internal static IEnumerable<Collider> All => Engine.components.OfType<Collider>().Where(c => c.Live);
         static (int, int) Key(Collider a, Collider b) => a.id < b.id ? (a.id, b.id) : (b.id, a.id);
         internal static bool Ignored(Collider a, Collider b) => ignored.Contains(Key(a, b));
         internal static void Clear() { ignored.Clear(); touching.Clear(); }
@@ -162,7 +161,7 @@ namespace UnityEngine
                 foreach (var o in cols)
                     if (o.gameObject != m.gameObject && (m.isTrigger || o.isTrigger) && !Ignored(m, o) && m.Bounds().Overlaps(o.Bounds()))
                         now.Add(m.id < o.id ? (m, o) : (o, m));
-            var exited = touching.Where(p => !now.Contains(p) && p.Item1.Usable && p.Item2.Usable).ToList();
+            var exited = touching.Where(p => !now.Contains(p) && p.Item1.Live && p.Item2.Live).ToList();
             var entered = now.Where(p => !touching.Contains(p)).ToList();
             touching = now;
             foreach (var (a, b) in exited) { Tell(a, "OnTriggerExit", b); Tell(b, "OnTriggerExit", a); }
