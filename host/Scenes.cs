@@ -277,6 +277,7 @@ public static class Scenes
 
         var bullet = Prefab("Bullet", "Untagged", Vector3.one * 0.5f, IgnoreRaycast, typeof(BooletTransForv), typeof(DamagOnTrig));
         bullet.GetComponent<BooletTransForv>()._speed = 20;
+        bullet.GetComponent<DamagOnTrig>()._Destroycoll = true;
         var cannon = Go("Puska", null, new Vector3(-6, 0.5f, 4), typeof(BoxCollider), typeof(Rigidbody), typeof(Puska_Krlugl_MOVE), typeof(PuskaShootForvard));
         cannon.GetComponent<Puska_Krlugl_MOVE>().speedwark = 1;
         var gun = cannon.GetComponent<PuskaShootForvard>();

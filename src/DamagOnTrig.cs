@@ -25,8 +25,9 @@ public class DamagOnTrig : MonoBehaviour {
 					_aSourse.PlayOneShot (_clipA);
 				}
 			}
-			// Death comes 0.2 s later, after the hit sound starts.
-			Invoke ("PLDead", 0.2f);
+			// Death comes 0.2 s later, after the hit sound starts; the call waits on the player, so
+			// destroying this object below does not cancel it.
+			_fpschar.Invoke ("DeadPlayer", 0.2f);
 		}
 		// Removes this object on any trigger entry, not only the Player's.
 		if (_Destroycoll==true)// на уничтожение колайдера при касании лучше установить на prefab каторый будет создаваться на сцене скажем при выйстреле из пушки помещяешь prefab raycast next destroy him  6 сек например
