@@ -46,9 +46,10 @@ public class LineShoot : MonoBehaviour {
 		// ray for destr phisix 
 		Ray _ray = new Ray (transform.position, transform.forward);
 		// The kill check is separate from the visible line. It is a sphere cast of _spherRadius,
-		// filtered by _mask. After a kill, _deodOk blocks further checks for 2 s.
+		// filtered by _mask. After a kill, _deodOk blocks further checks for 2 s. While time is
+		// stopped the sound stays off; it starts again once time runs.
 		if (_deodOk == false) {
-			AuClPlay (0);
+			if (Time.timeScale != 0) AuClPlay (0);
 			RaycastHit _raych;
 			if (Physics.SphereCast (_ray, _spherRadius,out _raych,_range,_mask)) {
 				if (_raych.collider.tag == "Player") {

@@ -117,6 +117,7 @@ public class MenuTests
         Assert.Contains("cursor visible, None", screen);
         Assert.Contains("pause on, time scale 0", screen);
         Assert.Contains("SoundEffectVoll -80, MusikVol -80", screen);
+        Assert.DoesNotContain("laser_hum", screen);
         var timer = Play.Get<UnityEngine.UI.Text>("Timer_Text").text;
         p.Do("wait 1");
         Assert.Equal(timer, Play.Get<UnityEngine.UI.Text>("Timer_Text").text);
@@ -126,6 +127,7 @@ public class MenuTests
         Assert.Contains("cursor hidden, Locked", screen);
         Assert.Contains("pause off, time scale 1", screen);
         Assert.Contains("SoundEffectVoll 0, MusikVol 0", screen);
+        Assert.Contains("LaserBeam:laser_hum", screen);
     }
 
     [Fact]
