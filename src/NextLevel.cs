@@ -11,12 +11,14 @@ public class NextLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider starts the level change, not just the player, and every entry schedules one
-    /// more call.
+    /// Only the player starts the level change.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
-        Invoke("NL",0.5f);
+        if (other.tag == "Player")
+        {
+            Invoke("NL",0.5f);
+        }
 
     }
     void NL()

@@ -38,6 +38,16 @@ public class LevelTests
         var screen = p.Show();
         Assert.Contains("scene Level_2 (2)", screen);
         Assert.Contains("canvas GAME_END: GameEndText \"END OF THE GAME!\"", screen);
+
+        var crate = new Play(1);
+        crate.Turn(45);
+        crate.Do("wait 0.1", "tap F");
+        crate.Turn(-135);
+        crate.Walk("W", 1.9f);
+        crate.Do("tap F");
+        crate.Walk("S", 1);
+        crate.Do("wait 1");
+        Assert.Contains("scene Level_1 (1)", crate.Show());
     }
 
     [Fact]
