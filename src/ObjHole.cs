@@ -15,8 +15,7 @@ public class ObjHole : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider other){
-		// Only the Player gets collision restored on exit.
-		if (other.tag == "Player") {
+		if (other.tag == "Player" || other.tag== "Enemy") {
 			Physics.IgnoreCollision (other.GetComponent<Collider> (), _gobjCollider.GetComponent<Collider> (), false);
 		}
 	}
