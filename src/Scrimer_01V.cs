@@ -46,7 +46,8 @@ public class Scrimer_01V : MonoBehaviour
             _asurse.clip = _a_krik;
             _asurse.Play();
             _picok = true;
-            // Leaving early does not cancel this Invoke; hiding again later has no further effect.
+            // A hide still pending from an earlier entry is dropped, so it can't cut this scare short.
+            CancelInvoke("DestImage");
             Invoke("DestImage", timedestroy);
         }
     }

@@ -18,7 +18,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
-        static readonly List<(Object owner, float at, Action act)> timers = new List<(Object, float, Action)>();
+        static readonly List<(Object owner, string name, float at, Action act)> timers = new List<(Object, string, float, Action)>();
         static readonly Dictionary<Object, float> doomed = new Dictionary<Object, float>();
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -147,8 +147,9 @@ namespace UnityEngine
             Console.Error.WriteLine(e);
         }
 
-        /// <summary>Runs act after seconds of game time, unless owner is destroyed first.</summary>
-        internal static void After(Object owner, float seconds, Action act) => timers.Add((owner, Time.time + seconds, act));
+        /// <summary>Runs act after seconds of game time, unless owner is destroyed first or the name is cancelled.</summary>
+        internal static void After(Object owner, float seconds, Action act, string name = null) => timers.Add((owner, name, Time.time + seconds, act));
+        internal static void Cancel(Object owner, string name) => timers.RemoveAll(t => ReferenceEquals(t.owner, owner) && t.name == name);
         static void RunTimers()
         {
             while (true)

@@ -146,7 +146,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public void Invoke(string methodName, float time) => Engine.After(this, time, () => Engine.Send(this, methodName));
+        public void Invoke(string methodName, float time) => Engine.After(this, time, () => Engine.Send(this, methodName), methodName);
+        public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopCoroutine(IEnumerator routine) => Engine.routines.RemoveAll(r => r.it == routine);
         public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
