@@ -23,9 +23,10 @@ public class LineShoot_Move : MonoBehaviour {
 		_tm += Time.deltaTime;
 		if (_tm >= _timechengUp) {
 			if (UpOk == false) {
-				// Alternates each interval between the raised and start positions. Lerp runs once,
+				// Alternates each interval between the start position raised _lineUp along the
+				// object's own up, and the start position itself. Lerp runs once,
 				// so _smoothUp 0.5 jumps halfway.
-				transform.localPosition = Vector3.Lerp (transform.localPosition, transform.up*_lineUp,_smoothUp);
+				transform.localPosition = Vector3.Lerp (transform.localPosition, _startpositionLine + transform.localRotation*Vector3.up*_lineUp,_smoothUp);
 				UpOk = true;
 				_tm = 0;
 			} else {

@@ -176,6 +176,7 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }
+        public Quaternion localRotation => _localRotation;
         public Vector3 localEulerAngles { get => _localRotation.eulerAngles; set => _localRotation = Quaternion.Euler(value); }
         public Vector3 position
         {
