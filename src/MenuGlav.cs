@@ -412,9 +412,10 @@ public class MenuGlav : MonoBehaviour
     public void GameEnd()
     {
         // Goes through MPouse so the ending screen also stops time, mutes audio and frees the
-        // cursor.
+        // cursor; the pause canvas that MPouse shows is hidden again.
         m_isPause = true;
         MPouse();
+        _pauseCanvas.enabled = false;
         FadeDarkOff();
         _gameEndConvas.enabled = true;
     }
