@@ -73,20 +73,21 @@ namespace UnityEngine
             return g;
         }
 
-        /// <summary>One frame: Start, Update, timers and coroutines, LateUpdate, triggers, destroys, scene load.</summary>
+        /// <summary>One frame: Start, Update, timers and coroutines, LateUpdate, Start of new scripts, triggers, destroys, scene load.</summary>
         public static void Tick(float seconds)
         {
             frame++;
             Time.unscaledTime += seconds;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
+            StartNew();
             var list = components.OfType<MonoBehaviour>().ToArray();
-            foreach (var b in list)
-                if (b.Live && !b.started) { b.started = true; Send(b, "Start"); }
             foreach (var b in list) if (b.Live && b.started) Send(b, "Update");
             RunTimers();
             RunRoutines();
             foreach (var b in list) if (b.Live && b.started) Send(b, "LateUpdate");
+            // Scripts made during the frame start before their first trigger events, as in the engine.
+            StartNew();
             Physics.Triggers();
             foreach (var o in doomed.Where(d => d.Value <= Time.time).Select(d => d.Key).ToArray())
             {
@@ -100,6 +101,12 @@ namespace UnityEngine
                 pendingScene = -1;
                 LoadScene(i);
             }
+        }
+
+        static void StartNew()
+        {
+            foreach (var b in components.OfType<MonoBehaviour>().ToArray())
+                if (b.Live && !b.started) { b.started = true; Send(b, "Start"); }
         }
 
         internal static void Register(GameObject g)
