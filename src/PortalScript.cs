@@ -49,7 +49,7 @@ public class PortalScript : MonoBehaviour
     void GoPortal()
     {
 
-        _player.transform.position = new Vector3(_locationPoint.position.x, _locationPoint.position.y, _locationPoint.position.z);
+        _player.transform.position = _locationPoint.position;
         if (_destroyOn)
         {
 

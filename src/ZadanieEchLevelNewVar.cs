@@ -144,7 +144,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         if (_spaunPlayerPoint != null)
         {
             //переместить игрока
-            _player.position = new Vector3(_spaunPlayerPoint.transform.position.x, _spaunPlayerPoint.transform.position.y, _spaunPlayerPoint.transform.position.z);
+            _player.position = _spaunPlayerPoint.transform.position;
             _player.rotation = _spaunPlayerPoint.transform.rotation;
 
             // Both Y markers are set to the spawn height so the teleport is not read as a fall.

@@ -130,7 +130,7 @@ public class ZonaDoorActivate : MonoBehaviour {
 
     void GoPortal()
     {
-        _player.transform.position = new Vector3(_ExitPortalPoint.position.x, _ExitPortalPoint.position.y, _ExitPortalPoint.position.z);
+        _player.transform.position = _ExitPortalPoint.position;
 
         if (saveExtPoint)//сохранить на портале
         {
