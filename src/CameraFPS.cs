@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CameraFPS : MonoBehaviour
 {
-    public UnityEngine.Camera cam;
+    public Camera cam;
     Vector3 final;
     Vector3 _Playerfinal;
     Vector3 camFinel;
@@ -39,7 +39,7 @@ public class CameraFPS : MonoBehaviour
         speed = AllScore._moseSpeed;
         // With smooth above 1 Lerp is clamped to 1, so this just adds delta.x * speed each frame;
         // yaw is never clamped.
-        _Playerfinal.y = Mathf.Lerp(_Playerfinal.y, _Playerfinal.y + delta.x * speed, smooth); ;
+        _Playerfinal.y = Mathf.Lerp(_Playerfinal.y, _Playerfinal.y + delta.x * speed, smooth);
         transform.localEulerAngles = _Playerfinal;
 
         // When _invetmouse is off, moving the mouse up lowers the x angle, which tilts the camera

@@ -83,13 +83,13 @@ public class MenuGlav : MonoBehaviour
         if (_androiOff)
         {
             CursorOff();
-            GameObject.Find("SliderMouse").GetComponent<UnityEngine.UI.Slider>().maxValue = 4;
-            GameObject.Find("SliderMouse").GetComponent<UnityEngine.UI.Slider>().value = 4;
+            GameObject.Find("SliderMouse").GetComponent<Slider>().maxValue = 4;
+            GameObject.Find("SliderMouse").GetComponent<Slider>().value = 4;
         }
         else
         {
-            GameObject.Find("SliderMouse").GetComponent<UnityEngine.UI.Slider>().maxValue = 1;
-            GameObject.Find("SliderMouse").GetComponent<UnityEngine.UI.Slider>().value = 0.5f;
+            GameObject.Find("SliderMouse").GetComponent<Slider>().maxValue = 1;
+            GameObject.Find("SliderMouse").GetComponent<Slider>().value = 0.5f;
         }
 
         // Hide every canvas before load and scene checks, so only the canvases chosen below end up
@@ -168,7 +168,7 @@ public class MenuGlav : MonoBehaviour
             {
                 // On this platform the mouse slider resets to its maximum of 4 each time pause
                 // opens.
-                GameObject.Find("SliderMouse").GetComponent<UnityEngine.UI.Slider>().value = 4;
+                GameObject.Find("SliderMouse").GetComponent<Slider>().value = 4;
             }
             PLkmContrOFF();
             MusicMix(-80);

@@ -27,6 +27,6 @@ public class PuskaShootForvard : MonoBehaviour {
 	}
 
 	void Shooting(){		
-		Instantiate (_bullet, spounBullet.transform.position, spounBullet.transform.rotation);
+		Instantiate (_bullet, spounBullet.position, spounBullet.rotation);
 	}
 }

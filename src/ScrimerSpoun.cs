@@ -52,8 +52,8 @@ public class ScrimerSpoun : MonoBehaviour {
 					int rand = UnityEngine.Random.Range (0, _SceemSpounPoint.Length);
 					Transform _spPointB = _SceemSpounPoint [rand];
 					if (_sppointacup [rand] == false) {
-						GameObject _instprefab = Instantiate (_ScremPref, _spPointB.transform.position, _spPointB.transform.rotation);
-						_instprefab.transform.parent = _spPointB.transform;
+						GameObject _instprefab = Instantiate (_ScremPref, _spPointB.position, _spPointB.rotation);
+						_instprefab.transform.parent = _spPointB;
 						_sppointacup [rand] = true;
 						i++;
 					}
