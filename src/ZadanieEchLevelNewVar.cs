@@ -183,11 +183,11 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
     {
         //время  
         _startTime += Time.deltaTime * (3600f / (_timeSpeed * 60));
-        int minutes = (int)_startTime;
+        int seconds = (int)_startTime;
         // This shows a countdown. With _startTime 125: 59 - 2 = 57 and 59 - 5 = 54, giving
         // "57:54".
-        string iminutes = (59 - minutes / 60).ToString("D2"); //min
-        string iseconds = (59 - minutes % 60).ToString("D2"); //sec 
+        string iminutes = (59 - seconds / 60).ToString("D2"); //min
+        string iseconds = (59 - seconds % 60).ToString("D2"); //sec 
         _textTime.text = "" + iminutes + ":" + iseconds;
 
         //ключи
