@@ -342,7 +342,7 @@ public class FPSCharControlerPlayer : MonoBehaviour
 
             _menu.FadeDarkOn();
 
-            ZadanieEchLevelNewVar _admin = FindObjectOfType(typeof(ZadanieEchLevelNewVar)) as ZadanieEchLevelNewVar;
+            ZadanieEchLevelNewVar _admin = FindObjectOfType<ZadanieEchLevelNewVar>();
             if (_admin != null)
             {
                 _admin.UPPlaer();

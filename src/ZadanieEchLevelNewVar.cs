@@ -372,9 +372,9 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
     #endregion
     void GetObj()
     {
-        _enemSp = FindObjectsOfType(typeof(EnemySpoun)) as EnemySpoun[];
-        _detalSp = FindObjectsOfType(typeof(DetalSpoun)) as DetalSpoun[];
-        _keySp = FindObjectsOfType(typeof(LocalSpaunKeySerch)) as LocalSpaunKeySerch[];
-        _scrimSp = FindObjectsOfType(typeof(ScrimerSpoun)) as ScrimerSpoun[];
+        _enemSp = FindObjectsOfType<EnemySpoun>();
+        _detalSp = FindObjectsOfType<DetalSpoun>();
+        _keySp = FindObjectsOfType<LocalSpaunKeySerch>();
+        _scrimSp = FindObjectsOfType<ScrimerSpoun>();
     }
 }

@@ -35,6 +35,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
+        public static T[] FindObjectsOfType<T>() where T : Object => (T[])FindObjectsOfType(typeof(T));
         /// <summary>Components of active scene objects; the array is made as type[], so it casts to it.</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
